@@ -1,4 +1,5 @@
 using System;
+using Microsoft.AspNetCore.Mvc.ApiExplorer;
 
 namespace LORDELIX.AspNetCore.Attributes
 {
@@ -6,7 +7,11 @@ namespace LORDELIX.AspNetCore.Attributes
     /// 添加此特性，将隐藏API进入文档。
     /// </summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method)]
-    public class HiddenApiAttribute : Attribute
+    public class HiddenApiAttribute : Attribute, IApiDescriptionVisibilityProvider
     {
+        /// <summary>
+        /// 不进入API文档
+        /// </summary>
+        public Boolean IgnoreApi => true;
     }
 }
